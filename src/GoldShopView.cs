@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GoldShopView : MonoBehaviour
+{
+    public GoldShopMediator mediator;
+
+    public void init()
+    {
+        mediator = new GoldShopMediator(this);
+    }
+}

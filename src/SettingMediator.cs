@@ -1,0 +1,9 @@
+public class SettingMediator
+{
+    public SettingView view;
+
+    public SettingMediator(SettingView view)
+    {
+        this.view = view;
+    }
+}
