@@ -172,7 +172,7 @@ public class GameTests
         Run("click watchButton;click restartButton;wait 1.6;" + Points(4) + "collide playerCube enemy1;wait 0.6");
         Assert.True(OnScreen("getGoldsOffer"));
 
-        log = Run("click watchButton;click restartButton;wait 1.6;" + Points(11) + "collide playerCube enemy1;wait 0.6");
+        Run("click watchButton;click restartButton;wait 1.6;" + Points(11) + "collide playerCube enemy1;wait 0.6");
         Assert.Equal(11, PlayerPrefs.GetInt("highScore"));
         Assert.Equal(11, SA_Singleton<GooglePlayManager>.Instance.scores[Main.googlePlayLeaderBoardName]);
         Assert.Equal("11", _main.gameOverView.bestScoreLabel.text);
