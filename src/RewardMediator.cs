@@ -30,10 +30,15 @@ public class RewardMediator
 
     private void OnWatchButtonClick(GameObject go)
     {
+        HideOffer();
+        _watchCallBack();
+    }
+
+    private void HideOffer()
+    {
         view.getGoldsOffer.SetActive(false);
         view.reviewOffer.SetActive(false);
         view.watchButton.SetActive(false);
-        _watchCallBack();
     }
 
     public void ShowAddGoldsTips(int count)
@@ -51,9 +56,7 @@ public class RewardMediator
 
     public void Close()
     {
-        view.getGoldsOffer.SetActive(false);
-        view.reviewOffer.SetActive(false);
-        view.watchButton.SetActive(false);
+        HideOffer();
         view.addGoldsTips.gameObject.SetActive(false);
         view.freeGiftIcon.SetActive(false);
         view.gameObject.SetActive(false);
