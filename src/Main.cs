@@ -1039,6 +1039,8 @@ public class Main : MonoBehaviour
         yield return new WaitForEndOfFrame();
         int width = Screen.width;
         int height = Screen.height;
+        if (screenshot != null)
+            Destroy(screenshot);
         screenshot = new Texture2D(width, height, TextureFormat.RGB24, false);
         screenshot.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         screenshot.Apply();

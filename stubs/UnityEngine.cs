@@ -93,7 +93,15 @@ namespace UnityEngine
         }
     }
 
-    public class Component
+    public class Object
+    {
+        // Nothing native is held here to release.
+        public static void Destroy(Object obj)
+        {
+        }
+    }
+
+    public class Component : Object
     {
         public GameObject gameObject;
 
@@ -219,7 +227,7 @@ namespace UnityEngine
     }
 
     // Blank: there is no renderer to read pixels from.
-    public class Texture2D
+    public class Texture2D : Object
     {
         public Texture2D(int width, int height, TextureFormat format, bool mipChain)
         {
