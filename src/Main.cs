@@ -314,14 +314,14 @@ public class Main : MonoBehaviour
                 case HZ_GAME_OVER_GET_GOLDS:
                     DeltaDNA.DDNA.Instance.RecordEvent("watchVidioBonus", new DeltaDNA.EventBuilder().AddParam("bonusName", "GainGolds:30"));
                     int gainGoldCount1 = 30;
-                    Umeng.GA.Bonus((double)gainGoldCount1, Umeng.GA.BonusSource.ShowVedioGetGolds_GameOver);
+                    Umeng.GA.Bonus(gainGoldCount1, Umeng.GA.BonusSource.ShowVedioGetGolds_GameOver);
                     mainUIMediator.PlushGold(gainGoldCount1);
                     rewardMediator.ShowAddGoldsTips(gainGoldCount1);
                     break;
                 case HZ_GOLD_SHOP_GET_GOLDS:
                     DeltaDNA.DDNA.Instance.RecordEvent("watchVidioBonus", new DeltaDNA.EventBuilder().AddParam("bonusName", "GainGolds:10"));
                     int gainGoldCount2 = 10;
-                    Umeng.GA.Bonus((double)gainGoldCount2, Umeng.GA.BonusSource.ShowVedioGetGolds_Shop);
+                    Umeng.GA.Bonus(gainGoldCount2, Umeng.GA.BonusSource.ShowVedioGetGolds_Shop);
                     mainUIMediator.PlushGold(gainGoldCount2);
                     rewardMediator.ShowAddGoldsTips(gainGoldCount2);
                     break;
@@ -413,7 +413,7 @@ public class Main : MonoBehaviour
     void didCacheInterstitial(CBLocation location)
     {
         ChartboostSDK.Chartboost.showInterstitial(CBLocation.WhatsJumping_Startup);
-        Debug.Log(("didCacheInterstitial: " + location));
+        Debug.Log("didCacheInterstitial: " + location);
 
         // The handler removes itself after the first cache, so auto-cached interstitials later in
         // the session are not shown without a request.
@@ -443,8 +443,7 @@ public class Main : MonoBehaviour
     {
         // The first entry, id 8866, is the random-unlock gift priced 200. It is excluded from
         // lockedRoleIds.
-        int giftPrice = 200;
-        roleModels.Add(ParshRoleVo(8866, "random unlock", giftPrice, "roleGift", "down", "hit"));
+        roleModels.Add(ParshRoleVo(8866, "random unlock", 200, "roleGift", "down", "hit"));
 
         roleModels.Add(ParshRoleVo(14, "alien dog", 0, "ufo3", "down", "hit"));
 
@@ -688,8 +687,7 @@ public class Main : MonoBehaviour
               
             }
             currentSceneType = type;
-            int index = (int)type;
-            scenes[index].SetActive(true);
+            scenes[(int)type].SetActive(true);
         
            
             startMediator.ChangeBackgroundMusicBy(type);
@@ -1179,7 +1177,7 @@ public class Main : MonoBehaviour
             // PLAY_VIDEO the result every time REVIEW is not, and NONE is never returned.
             int selectIndex = UnityEngine.Random.Range(minSelectIndex, maxSelectIndex);
 
-            if (selectIndex >= 0 && selectIndex < 10)
+            if (selectIndex >= minSelectIndex && selectIndex < maxSelectIndex)
                 return GAME_OVER_TYPE.PLAY_VIDEO;
 
             return GAME_OVER_TYPE.NONE;
@@ -1280,7 +1278,6 @@ public class Main : MonoBehaviour
         {
             if (info == string.Empty)
                 continue;
-            List<int> tempInfos = new List<int>();
             string[] roleInfos = info.Split(splitItemStrs);
             if (roleInfos.Length == 0)
             {
