@@ -40,7 +40,7 @@ public class Main : MonoBehaviour
     public const string HZ_INTERSTITIAL_AD = "HZ_INTERSTITIAL_AD";
 
 
-    #region componment variable
+    #region component variable
 
     public CubeController playerCube;
     public EnemyFactory enemyFactory;
@@ -77,7 +77,7 @@ public class Main : MonoBehaviour
     public int rolePatTotalCount = 0;
     private int _rolePatCount = 0;
 
-    #endregion componment variable
+    #endregion component variable
 
     public AudioSource backgroundMusicEffect;
 
@@ -180,7 +180,7 @@ public class Main : MonoBehaviour
 
     private bool _isPlayingGame = false;
 
-    private bool IsInterstisialsAdReady = false;
+    private bool IsInterstitialsAdReady = false;
 
     private int startGameIndex = 0;
 
@@ -293,12 +293,12 @@ public class Main : MonoBehaviour
     private void InitHeyzapAds()
     {
         Heyzap.HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
-        Heyzap.HZIncentivizedAd.SetDisplayListener(OnHeyzapAdsVidioPlayOver);
+        Heyzap.HZIncentivizedAd.SetDisplayListener(OnHeyzapAdsVideoPlayOver);
         Heyzap.HZIncentivizedAd.Fetch(HZ_GAME_OVER_GET_GOLDS);
         Heyzap.HZIncentivizedAd.Fetch(HZ_REVIEW);
     }
 
-    void OnHeyzapAdsVidioPlayOver(string adState, string adTag)
+    void OnHeyzapAdsVideoPlayOver(string adState, string adTag)
     {
         // Coins or a revival are granted only for a completed rewarded view. Other states, such as
         // skipped or failed, do nothing. The tag decides the reward: 30 coins after game over, 10
@@ -443,136 +443,136 @@ public class Main : MonoBehaviour
     {
         // The first entry, id 8866, is the random-unlock gift priced 200. It is excluded from
         // lockedRoleIds.
-        roleModels.Add(ParshRoleVo(8866, "random unlock", 200, "roleGift", "down", "hit"));
+        roleModels.Add(ParseRoleVo(8866, "random unlock", 200, "roleGift", "down", "hit"));
 
-        roleModels.Add(ParshRoleVo(14, "alien dog", 0, "ufo3", "down", "hit"));
+        roleModels.Add(ParseRoleVo(14, "alien dog", 0, "ufo3", "down", "hit"));
 
-        roleModels.Add(ParshRoleVo(2, "pig", 400, "piga1", "down", "hit"));
+        roleModels.Add(ParseRoleVo(2, "pig", 400, "piga1", "down", "hit"));
  
-        roleModels.Add(ParshRoleVo(6, "chicken", 400, "check2", "down", "hit"));
+        roleModels.Add(ParseRoleVo(6, "chicken", 400, "check2", "down", "hit"));
   
-        roleModels.Add(ParshRoleVo(21, "fork", 400, "chaZi", "fork", "hit"));
+        roleModels.Add(ParseRoleVo(21, "fork", 400, "chaZi", "fork", "hit"));
     
-        roleModels.Add(ParshRoleVo(27, "plunger", 400, "maTongSai", "plunger", "hit"));
+        roleModels.Add(ParseRoleVo(27, "plunger", 400, "maTongSai", "plunger", "hit"));
 
-        roleModels.Add(ParshRoleVo(152, "plunger2", 400, "maTongSai2", "plunger", "hit"));
+        roleModels.Add(ParseRoleVo(152, "plunger2", 400, "maTongSai2", "plunger", "hit"));
      
         // Roles given a needScore are won by reaching that score in one run. OnGainScore gives
         // them in ascending order from 15 to 588.
-        roleModels.Add(ParshRoleVo(4, "dog", 0, "dog", "down", "hit", 15));
+        roleModels.Add(ParseRoleVo(4, "dog", 0, "dog", "down", "hit", 15));
 
-        roleModels.Add(ParshRoleVo(110, "phone", 0, "phone1", "phone", "hit", 30));
+        roleModels.Add(ParseRoleVo(110, "phone", 0, "phone1", "phone", "hit", 30));
    
-        roleModels.Add(ParshRoleVo(100, "pop can", 400, "popCan", "popCan", "hit", 50));
+        roleModels.Add(ParseRoleVo(100, "pop can", 400, "popCan", "popCan", "hit", 50));
  
-        roleModels.Add(ParshRoleVo(116, "bowlingpin", 600, "bowlingPin", "down", "hit", 70));
+        roleModels.Add(ParseRoleVo(116, "bowlingpin", 600, "bowlingPin", "down", "hit", 70));
    
-        roleModels.Add(ParshRoleVo(112, "spanner", 0, "spanner", "down", "hit", 90));
+        roleModels.Add(ParseRoleVo(112, "spanner", 0, "spanner", "down", "hit", 90));
   
-        roleModels.Add(ParshRoleVo(26, "scream bird", 0, "jumpBird", "down", "hit", 128));
+        roleModels.Add(ParseRoleVo(26, "scream bird", 0, "jumpBird", "down", "hit", 128));
 
-        roleModels.Add(ParshRoleVo(160, "mahjong", 600, "mahjong2", "mahjong", "hit", 168));
+        roleModels.Add(ParseRoleVo(160, "mahjong", 600, "mahjong2", "mahjong", "hit", 168));
 
-        roleModels.Add(ParshRoleVo(200, "billiard1", 600, "taiQiu1", "down", "hit", 198));
+        roleModels.Add(ParseRoleVo(200, "billiard1", 600, "taiQiu1", "down", "hit", 198));
       
-        roleModels.Add(ParshRoleVo(159, "chess2", 800, "chess2", "down", "hit", 238));
+        roleModels.Add(ParseRoleVo(159, "chess2", 800, "chess2", "down", "hit", 238));
 
-        roleModels.Add(ParshRoleVo(15, "yellow-man", 800, "yellowMan", "down", "hit", 288));
+        roleModels.Add(ParseRoleVo(15, "yellow-man", 800, "yellowMan", "down", "hit", 288));
 
-        roleModels.Add(ParshRoleVo(20, "king kong", 1000, "jinGang", "down", "hit", 388));
+        roleModels.Add(ParseRoleVo(20, "king kong", 1000, "jinGang", "down", "hit", 388));
       
-        roleModels.Add(ParshRoleVo(28, "jump", 800, "jump", "darts_jump", "hit", 588));
+        roleModels.Add(ParseRoleVo(28, "jump", 800, "jump", "darts_jump", "hit", 588));
 
-        roleModels.Add(ParshRoleVo(102, "watermelon", 400, "watermelon", "watermelon", "hit"));
+        roleModels.Add(ParseRoleVo(102, "watermelon", 400, "watermelon", "watermelon", "hit"));
 
-        roleModels.Add(ParshRoleVo(7, "jump bug", 400, "maZa", "down", "hit"));
+        roleModels.Add(ParseRoleVo(7, "jump bug", 400, "maZa", "down", "hit"));
         
-        roleModels.Add(ParshRoleVo(9, "sheep", 400, "sheep", "down", "hit"));
+        roleModels.Add(ParseRoleVo(9, "sheep", 400, "sheep", "down", "hit"));
         
-        roleModels.Add(ParshRoleVo(23, "monkey", 400, "mokey", "down", "hit"));
+        roleModels.Add(ParseRoleVo(23, "monkey", 400, "mokey", "down", "hit"));
       
-        roleModels.Add(ParshRoleVo(101, "paper plant", 400, "paperPlant", "paperPlant", "hit"));
+        roleModels.Add(ParseRoleVo(101, "paper plant", 400, "paperPlant", "paperPlant", "hit"));
         
-        roleModels.Add(ParshRoleVo(103, "kitchen knife", 400, "kitchenKnife", "kitchenKnife", "hit"));
+        roleModels.Add(ParseRoleVo(103, "kitchen knife", 400, "kitchenKnife", "kitchenKnife", "hit"));
 
-        roleModels.Add(ParshRoleVo(201, "billiard5", 600, "taiQiu2", "down", "hit"));
+        roleModels.Add(ParseRoleVo(201, "billiard5", 600, "taiQiu2", "down", "hit"));
      
-        roleModels.Add(ParshRoleVo(202, "billiard8", 600, "taiQiu3", "down", "hit"));
+        roleModels.Add(ParseRoleVo(202, "billiard8", 600, "taiQiu3", "down", "hit"));
     
-        roleModels.Add(ParshRoleVo(203, "billiard9", 600, "taiQiu4", "down", "hit"));
+        roleModels.Add(ParseRoleVo(203, "billiard9", 600, "taiQiu4", "down", "hit"));
 
-        roleModels.Add(ParshRoleVo(204, "billiard10", 600, "taiQiu5", "down", "hit"));
+        roleModels.Add(ParseRoleVo(204, "billiard10", 600, "taiQiu5", "down", "hit"));
 
-        roleModels.Add(ParshRoleVo(205, "dice", 600, "saizi", "mahjong", "hit"));
+        roleModels.Add(ParseRoleVo(205, "dice", 600, "saizi", "mahjong", "hit"));
      
-        roleModels.Add(ParshRoleVo(153, "paper plant2", 600, "paperPlant2", "paperPlant", "hit"));
+        roleModels.Add(ParseRoleVo(153, "paper plant2", 600, "paperPlant2", "paperPlant", "hit"));
    
-        roleModels.Add(ParshRoleVo(115, "chicken", 600, "check", "down", "hit"));
+        roleModels.Add(ParseRoleVo(115, "chicken", 600, "check", "down", "hit"));
        
-        roleModels.Add(ParshRoleVo(5, "biddy", 600, "check3", "biddy", "hit"));
+        roleModels.Add(ParseRoleVo(5, "biddy", 600, "check3", "biddy", "hit"));
      
-        roleModels.Add(ParshRoleVo(8, "frog", 600, "qingWa", "down", "hit"));
+        roleModels.Add(ParseRoleVo(8, "frog", 600, "qingWa", "down", "hit"));
    
-        roleModels.Add(ParshRoleVo(104, "stool", 600, "stool", "woodCar", "hit"));
+        roleModels.Add(ParseRoleVo(104, "stool", 600, "stool", "woodCar", "hit"));
        
-        roleModels.Add(ParshRoleVo(105, "darts", 600, "darts", "darts_jump", "hit"));
+        roleModels.Add(ParseRoleVo(105, "darts", 600, "darts", "darts_jump", "hit"));
 
-        roleModels.Add(ParshRoleVo(150, "darts", 600, "darts2", "darts_jump", "hit"));
+        roleModels.Add(ParseRoleVo(150, "darts", 600, "darts2", "darts_jump", "hit"));
       
-        roleModels.Add(ParshRoleVo(106, "mahjong", 600, "mahjong", "mahjong", "hit"));
+        roleModels.Add(ParseRoleVo(106, "mahjong", 600, "mahjong", "mahjong", "hit"));
 
-        roleModels.Add(ParshRoleVo(206, "mahjong", 400, "mahjong3", "mahjong", "hit"));
+        roleModels.Add(ParseRoleVo(206, "mahjong", 400, "mahjong3", "mahjong", "hit"));
     
-        roleModels.Add(ParshRoleVo(16, "penguin", 600, "qiE", "down", "hit"));
+        roleModels.Add(ParseRoleVo(16, "penguin", 600, "qiE", "down", "hit"));
        
-        roleModels.Add(ParshRoleVo(151, "glasses", 600, "glasses", "down", "hit"));
+        roleModels.Add(ParseRoleVo(151, "glasses", 600, "glasses", "down", "hit"));
        
-        roleModels.Add(ParshRoleVo(154, "spade", 600, "poker", "paperPlant", "hit"));
+        roleModels.Add(ParseRoleVo(154, "spade", 600, "poker", "paperPlant", "hit"));
      
-        roleModels.Add(ParshRoleVo(155, "heart", 600, "poker2", "paperPlant", "hit"));
+        roleModels.Add(ParseRoleVo(155, "heart", 600, "poker2", "paperPlant", "hit"));
      
-        roleModels.Add(ParshRoleVo(156, "club", 600, "poker3", "paperPlant", "hit"));
+        roleModels.Add(ParseRoleVo(156, "club", 600, "poker3", "paperPlant", "hit"));
     
-        roleModels.Add(ParshRoleVo(157, "diamond", 800, "poker4", "paperPlant", "hit"));
+        roleModels.Add(ParseRoleVo(157, "diamond", 800, "poker4", "paperPlant", "hit"));
       
-        roleModels.Add(ParshRoleVo(158, "chess", 800, "chess", "down", "hit"));
+        roleModels.Add(ParseRoleVo(158, "chess", 800, "chess", "down", "hit"));
        
-        roleModels.Add(ParshRoleVo(17, "penguin baby", 800, "xiaoQiE", "down", "hit"));
+        roleModels.Add(ParseRoleVo(17, "penguin baby", 800, "xiaoQiE", "down", "hit"));
      
-        roleModels.Add(ParshRoleVo(24, "pink monkey", 800, "mokeyDown", "down", "hit"));
+        roleModels.Add(ParseRoleVo(24, "pink monkey", 800, "mokeyDown", "down", "hit"));
 
-        roleModels.Add(ParshRoleVo(11, "PC man", 800, "pc", "pc_no_9", "hit"));
+        roleModels.Add(ParseRoleVo(11, "PC man", 800, "pc", "pc_no_9", "hit"));
 
-        roleModels.Add(ParshRoleVo(107, "dumbbell", 800, "dumbbell", "dumbbell_hammer", "hit"));
+        roleModels.Add(ParseRoleVo(107, "dumbbell", 800, "dumbbell", "dumbbell_hammer", "hit"));
       
-        roleModels.Add(ParshRoleVo(108, "suitcase", 800, "suitcase", "suitcase", "hit"));
+        roleModels.Add(ParseRoleVo(108, "suitcase", 800, "suitcase", "suitcase", "hit"));
     
-        roleModels.Add(ParshRoleVo(114, "lamb", 800, "lamb", "down", "hit"));
+        roleModels.Add(ParseRoleVo(114, "lamb", 800, "lamb", "down", "hit"));
       
-        roleModels.Add(ParshRoleVo(1, "box", 800, "jun", "down", "hit"));
+        roleModels.Add(ParseRoleVo(1, "box", 800, "jun", "down", "hit"));
       
-        roleModels.Add(ParshRoleVo(3, "pirate pig", 800, "piga2", "down", "hit"));
+        roleModels.Add(ParseRoleVo(3, "pirate pig", 800, "piga2", "down", "hit"));
        
-        roleModels.Add(ParshRoleVo(29, "rock", 800, "rock", "down", "hit"));
+        roleModels.Add(ParseRoleVo(29, "rock", 800, "rock", "down", "hit"));
       
-        roleModels.Add(ParshRoleVo(111, "Scooter", 1000, "woodCar", "woodCar", "hit"));
+        roleModels.Add(ParseRoleVo(111, "Scooter", 1000, "woodCar", "woodCar", "hit"));
      
-        roleModels.Add(ParshRoleVo(19, "idog", 1000, "machineDog", "machineDog", "hit"));
+        roleModels.Add(ParseRoleVo(19, "idog", 1000, "machineDog", "machineDog", "hit"));
  
-        roleModels.Add(ParshRoleVo(12, "ET", 1000, "ufo", "down", "hit"));
+        roleModels.Add(ParseRoleVo(12, "ET", 1000, "ufo", "down", "hit"));
       
-        roleModels.Add(ParshRoleVo(25, "mystery", 1000, "miMan", "mystery", "hit"));
+        roleModels.Add(ParseRoleVo(25, "mystery", 1000, "miMan", "mystery", "hit"));
 
-        roleModels.Add(ParshRoleVo(109, "thunder hammer", 1000, "thunderHammer", "dumbbell_hammer", "hit"));
+        roleModels.Add(ParseRoleVo(109, "thunder hammer", 1000, "thunderHammer", "dumbbell_hammer", "hit"));
    
-        roleModels.Add(ParshRoleVo(113, "phone", 1000, "phone2", "phone", "hit"));
+        roleModels.Add(ParseRoleVo(113, "phone", 1000, "phone2", "phone", "hit"));
 
-        roleModels.Add(ParshRoleVo(180, "phone", 1000, "phone3", "phone", "hit"));
+        roleModels.Add(ParseRoleVo(180, "phone", 1000, "phone3", "phone", "hit"));
 
-        roleModels.Add(ParshRoleVo(181, "phone", 1000, "phone4", "phone", "hit"));
+        roleModels.Add(ParseRoleVo(181, "phone", 1000, "phone4", "phone", "hit"));
     }
 
-    private PlayerModelVo ParshRoleVo(int id, string name, int price,string modelName, string jumpSound,string hitSound,int needScore = 0)
+    private PlayerModelVo ParseRoleVo(int id, string name, int price,string modelName, string jumpSound,string hitSound,int needScore = 0)
     {
         PlayerModelVo playerModel = new PlayerModelVo();
         playerModel.id = id;
@@ -802,10 +802,10 @@ public class Main : MonoBehaviour
             version = oldVersion;
               AssetsLoader.instance.ShowLog("MissVersion" + version);
         }
-        AssetsLoader.instance.load("/gameAsset/", "level", version, oldVersion, LevelTabelLoadOver, false);
+        AssetsLoader.instance.load("/gameAsset/", "level", version, oldVersion, LevelTableLoadOver, false);
     }
 
-    private void LevelTabelLoadOver(object obj)
+    private void LevelTableLoadOver(object obj)
     {
         versionLabel.text = string.Format("beta:{0}", version);
         AssetsLoader.instance.ShowLog(obj.ToString());
@@ -878,8 +878,8 @@ public class Main : MonoBehaviour
     {
         GoogleMobileAd.Init();
         GoogleMobileAd.AddKeyword("game");
-        GoogleMobileAd.OnInterstitialLoaded += OnInterstisialsLoaded;
-        GoogleMobileAd.OnInterstitialOpened += OnInterstisialsOpen;
+        GoogleMobileAd.OnInterstitialLoaded += OnInterstitialsLoaded;
+        GoogleMobileAd.OnInterstitialOpened += OnInterstitialsOpen;
         GoogleMobileAd.SetBirthday(1989, AndroidMonth.MARCH, 18);
         GoogleMobileAd.TagForChildDirectedTreatment(false);
     }
@@ -888,14 +888,14 @@ public class Main : MonoBehaviour
     {
         GoogleMobileAd.LoadInterstitialAd();
     }
-    private void OnInterstisialsLoaded()
+    private void OnInterstitialsLoaded()
     {
-        IsInterstisialsAdReady = true;
+        IsInterstitialsAdReady = true;
     }
 
-    private void OnInterstisialsOpen()
+    private void OnInterstitialsOpen()
     {
-        IsInterstisialsAdReady = false;
+        IsInterstitialsAdReady = false;
     }
 
     public void OnReturnStartView()
@@ -1006,7 +1006,7 @@ public class Main : MonoBehaviour
     private void OnBannerLoadedAction(GoogleMobileAdBanner banner)
     {
         // Unsubscribes after the first load, so later reloads do not show the banner on their own.
-        // StartGame and GemOver hide and show it explicitly.
+        // StartGame and GameOver hide and show it explicitly.
         banner.OnLoadedAction -= OnBannerLoadedAction;
         banner.Show();
     }
@@ -1019,13 +1019,13 @@ public class Main : MonoBehaviour
 
     private void OnGameOver()
     {
-        GemOver();
+        GameOver();
     }
 
-    Action _sreenshotCallBack;
-    public void CutScreenshot(Action sreenshotCallBack = null)
+    Action _screenshotCallBack;
+    public void CutScreenshot(Action screenshotCallBack = null)
     {
-        _sreenshotCallBack = sreenshotCallBack;
+        _screenshotCallBack = screenshotCallBack;
         StartCoroutine(GetScreenshot());
     }
 
@@ -1042,16 +1042,16 @@ public class Main : MonoBehaviour
         screenshot = new Texture2D(width, height, TextureFormat.RGB24, false);
         screenshot.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         screenshot.Apply();
-        if (_sreenshotCallBack != null)
+        if (_screenshotCallBack != null)
         {
-            _sreenshotCallBack();
-            _sreenshotCallBack = null;
+            _screenshotCallBack();
+            _screenshotCallBack = null;
         }
 
     }
 
 
-    private void GemOver()
+    private void GameOver()
     {
         ShowOverView();
         enemyFactory.StopWork();
@@ -1128,7 +1128,7 @@ public class Main : MonoBehaviour
 
     private void ShowRewardView()
     {
-        rewardMediator.ShowRewardView(RewardMediator.RewardType.GET_GOLDS, OnShowVedioAds);
+        rewardMediator.ShowRewardView(RewardMediator.RewardType.GET_GOLDS, OnShowVideoAds);
     }
 
     private void ShowReviewView()
@@ -1136,7 +1136,7 @@ public class Main : MonoBehaviour
         rewardMediator.ShowRewardView(RewardMediator.RewardType.REVIEW, reviewCallBack);
     }
     
-    private void OnShowVedioAds()
+    private void OnShowVideoAds()
     {
         HZIncentivizedShowOptions options = new HZIncentivizedShowOptions();
         options.Tag = HZ_GAME_OVER_GET_GOLDS;

@@ -194,7 +194,7 @@ public class GameTests
         _main.ShowGetTenGoldsVedioAds();
         Assert.Equal(40, _main.totalGold);
 
-        MethodInfo videoOver = typeof(Main).GetMethod("OnHeyzapAdsVidioPlayOver", BindingFlags.Instance | BindingFlags.NonPublic);
+        MethodInfo videoOver = typeof(Main).GetMethod("OnHeyzapAdsVideoPlayOver", BindingFlags.Instance | BindingFlags.NonPublic);
         videoOver.Invoke(_main, new object[] { "incentivized_result_incomplete", Main.HZ_GAME_OVER_GET_GOLDS });
         Assert.Equal(40, _main.totalGold);
     }
