@@ -9,7 +9,7 @@ public class AudioManager : MonoBehaviour
         instance = this;
     }
 
-    public void PlayStartSourd()
+    public void PlayStartSound()
     {
         AudioSource startSound = GetComponent<AudioSource>();
         startSound.clip = Resources.Load<AudioClip>("start");

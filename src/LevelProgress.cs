@@ -11,7 +11,7 @@ public class LevelProgress : MonoBehaviour
     private int _maxScore;
     private List<int> _coinList = new List<int>();
 
-    public void SetMixAndMaxScord(int mixScore, int maxScore)
+    public void SetMixAndMaxScore(int mixScore, int maxScore)
     {
         _mixScore = mixScore;
         _maxScore = maxScore;

@@ -315,14 +315,14 @@ public class Main : MonoBehaviour
                     DeltaDNA.DDNA.Instance.RecordEvent("watchVidioBonus", new DeltaDNA.EventBuilder().AddParam("bonusName", "GainGolds:30"));
                     int gainGoldCount1 = 30;
                     Umeng.GA.Bonus(gainGoldCount1, Umeng.GA.BonusSource.ShowVedioGetGolds_GameOver);
-                    mainUIMediator.PlushGold(gainGoldCount1);
+                    mainUIMediator.PlusGold(gainGoldCount1);
                     rewardMediator.ShowAddGoldsTips(gainGoldCount1);
                     break;
                 case HZ_GOLD_SHOP_GET_GOLDS:
                     DeltaDNA.DDNA.Instance.RecordEvent("watchVidioBonus", new DeltaDNA.EventBuilder().AddParam("bonusName", "GainGolds:10"));
                     int gainGoldCount2 = 10;
                     Umeng.GA.Bonus(gainGoldCount2, Umeng.GA.BonusSource.ShowVedioGetGolds_Shop);
-                    mainUIMediator.PlushGold(gainGoldCount2);
+                    mainUIMediator.PlusGold(gainGoldCount2);
                     rewardMediator.ShowAddGoldsTips(gainGoldCount2);
                     break;
             }
@@ -365,7 +365,7 @@ public class Main : MonoBehaviour
         editLevelView.init();
         editLevelMediator = editLevelView.mediator;
         init();
-        AudioManager.instance.PlayStartSourd();
+        AudioManager.instance.PlayStartSound();
         Invoke("InitGooglePlay", 1);
 
       
@@ -578,7 +578,7 @@ public class Main : MonoBehaviour
         playerModel.id = id;
         playerModel.roleName = name;
         playerModel.price = price;
-        playerModel.modelResoundName = modelName;
+        playerModel.modelResourceName = modelName;
         playerModel.jumpSound = jumpSound;
         // Every role shares the same double-jump sound; only the jump and hit sounds vary.
         playerModel.doubleJumpSound = "darts_jump";
@@ -834,7 +834,7 @@ public class Main : MonoBehaviour
     {
         if (needGuide)
             return;
-        mainUIMediator.PlushScore(value);
+        mainUIMediator.PlusScore(value);
         // Grades are checked from the highest threshold down, so only the highest matching grade
         // is set. Scores of 19 and below leave the grade chosen in StartGame untouched.
         if (score > 60)
@@ -1012,7 +1012,7 @@ public class Main : MonoBehaviour
     }
     public void ResetLevelProgress()
     {
-        mainUIView.levelProgress.SetMixAndMaxScord(enemyFactory.mixScore, enemyFactory.maxScore);
+        mainUIView.levelProgress.SetMixAndMaxScore(enemyFactory.mixScore, enemyFactory.maxScore);
         mainUIView.levelProgress.SetCoinList(enemyFactory.goldsIndexList);
         mainUIView.levelProgress.updatePlayerProgress(score);
     }
@@ -1189,7 +1189,7 @@ public class Main : MonoBehaviour
         // GetRoleInfoById returns null for an unknown id, which leaves currentSelectRole null
         // while the id is still saved.
         currentSelectRole = GetRoleInfoById(roleId);
-        WrightCurrentSelectRoleId(roleId);
+        WriteCurrentSelectRoleId(roleId);
     }
     private void initCurrentPlayerRoleInfo()
     {
@@ -1205,7 +1205,7 @@ public class Main : MonoBehaviour
         SetPlayerRoleId(currentSelectRoleId);
     }
 
-   public void WrightCurrentSelectRoleId(int id)
+   public void WriteCurrentSelectRoleId(int id)
     {
         PlayerPrefs.SetInt("currentSelectRoleId", id);
     }
@@ -1221,12 +1221,12 @@ public class Main : MonoBehaviour
         {
             // On first run the unlock string is built from roleModels, so initRoleInfos must run
             // before this, and Awake keeps that order.
-            rolesUnlockInfo = WrightRoleUnlockInfo();
+            rolesUnlockInfo = WriteRoleUnlockInfo();
         }
-        ReadRoleUnlcokInfoBy(rolesUnlockInfo);
+        ReadRoleUnlockInfoBy(rolesUnlockInfo);
     }
 
-    public string WrightRoleUnlockInfo()
+    public string WriteRoleUnlockInfo()
     {
         string rolesUnlockInfo = GetRoleUnlockInfoOfString();
         PlayerPrefs.SetString("rolesUnlockInfo3", rolesUnlockInfo);
@@ -1263,10 +1263,10 @@ public class Main : MonoBehaviour
     public void UnlockRoleById(int roleId)
     {
         GetRoleInfoById(roleId).isUnlock = true;
-        WrightRoleUnlockInfo();
+        WriteRoleUnlockInfo();
     }
 
-    public void ReadRoleUnlcokInfoBy(string roleUnlockInfo)
+    public void ReadRoleUnlockInfoBy(string roleUnlockInfo)
     {
         char[] splitStrs = { '|' };
         char[] splitItemStrs = { ',' };

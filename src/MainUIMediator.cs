@@ -28,7 +28,7 @@ public class MainUIMediator
         Main.instance.ResetLevelProgress();
     }
 
-    public void PlushScore(int value)
+    public void PlusScore(int value)
     {
         SetScore(_score + value);
     }
@@ -55,7 +55,7 @@ public class MainUIMediator
         view.goldLabel.text = StringUtil.GetNumberString(gold);
     }
 
-    public void PlushGold(int value)
+    public void PlusGold(int value)
     {
         SetGold(_gold + value);
     }

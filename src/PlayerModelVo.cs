@@ -3,7 +3,7 @@ public class PlayerModelVo
     public int id;
     public string roleName;
     public int price;
-    public string modelResoundName;
+    public string modelResourceName;
     public string jumpSound;
     public string doubleJumpSound;
     public string hitSound;

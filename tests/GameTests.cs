@@ -265,7 +265,7 @@ public class GameTests
         Assert.DoesNotContain(2, _main.lockedRoleIds);
         Assert.Contains("|2,1|", PlayerPrefs.GetString("rolesUnlockInfo3"));
 
-        _main.ReadRoleUnlcokInfoBy("|6,1||99999,1|2,0|");
+        _main.ReadRoleUnlockInfoBy("|6,1||99999,1|2,0|");
         Assert.True(_main.GetRoleInfoById(6).isUnlock);
         Assert.False(_main.GetRoleInfoById(2).isUnlock);
 
